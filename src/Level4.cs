@@ -1,0 +1,145 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Controls one bout and decides its result from health and the remaining time.
+/// </summary>
+public class Level4 : MonoBehaviour {
+
+
+	public GameObject player1;
+	public GameObject player2;
+	public GameObject player3;
+	public GameObject player4;
+
+	public GameObject enemy1;
+	public GameObject enemy2;
+	public GameObject enemy3;
+	public GameObject enemy4;
+
+	private GameObject playerCH;
+	private GameObject enemyCH;
+
+	public GameObject youwinbanner;
+	public GameObject youlosebanner;
+			
+			public GameObject player6;
+	public GameObject enemy6;
+			public GameObject player5;
+	public GameObject enemy5;
+
+			public GameObject player7;
+	public GameObject enemy7;
+			public GameObject player8;
+	public GameObject enemy8;
+
+
+
+
+	// Use this for initialization
+	public void Start () {
+		// Activation has to come first so that the tag lookups below can find the fighters.
+		checkall();
+		
+		playerCH = GameObject.FindWithTag("player");
+		enemyCH = GameObject.FindWithTag("enemy");
+	}
+	
+	// Update is called once per frame
+	public void Update () {
+		if (Input.GetKeyDown(KeyCode.Escape))
+						Application.LoadLevel("mainmenu");
+		
+		 
+		// Health and time are read again from the components every frame.
+		float mgreko = playerCH.GetComponent<move>().health;
+		float mgenemy = enemyCH.GetComponent<rekoenemyscript2>().health;
+		float timeleft = playerCH.GetComponent<move>().timeleft;
+		
+		// A knockout counts only when timeleft is below 60.
+		if ((mgreko <= 0)&&(timeleft<60))
+			{
+				StartCoroutine (youlose ());
+				
+			}
+		else if ((mgenemy <=0)&&(timeleft<60))
+		{
+			StartCoroutine (youwin ());
+			
+		}
+		// A tie at zero time starts neither coroutine.
+		if((timeleft==0)&&(mgreko<mgenemy))
+		{
+			StartCoroutine (youlose ());
+		}
+		else if ((timeleft==0)&&(mgenemy<mgreko))
+		{
+			StartCoroutine (youwin ());
+		}
+		
+	}
+
+	/// <summary>
+	/// Pairs each fighter with an opponent by "chsply". Choices 7 and 8 both use enemy4. Any other
+	/// value activates nothing, which leaves the lookups null.
+	/// </summary>
+	public void checkall()
+	{
+		if (PlayerPrefs.GetInt("chsply")==1){
+			player1.SetActiveRecursively(true);
+			enemy5.SetActiveRecursively(true);
+						}else if (PlayerPrefs.GetInt("chsply")==2){
+							player2.SetActiveRecursively(true);
+							enemy6.SetActiveRecursively(true);
+						}else if (PlayerPrefs.GetInt("chsply")==3){
+							player3.SetActiveRecursively(true);
+			enemy7.SetActiveRecursively(true);
+						}else if (PlayerPrefs.GetInt("chsply")==4){
+							player4.SetActiveRecursively(true);
+			enemy1.SetActiveRecursively(true);
+						}else if (PlayerPrefs.GetInt("chsply")==5){
+							player5.SetActiveRecursively(true);
+							enemy2.SetActiveRecursively(true);
+						}else if (PlayerPrefs.GetInt("chsply")==6){
+							player6.SetActiveRecursively(true);
+							enemy3.SetActiveRecursively(true);
+						}else if (PlayerPrefs.GetInt("chsply")==7){
+							player7.SetActiveRecursively(true);
+			enemy4.SetActiveRecursively(true);
+						}else if (PlayerPrefs.GetInt("chsply")==8){
+							player8.SetActiveRecursively(true);
+							enemy4.SetActiveRecursively(true);
+						}
+		
+	}
+
+	/// <summary>
+	/// The lose sequence waits 3 seconds, shows the banner, waits 4 seconds, plays an ad and
+	/// returns to the menu.
+	/// </summary>
+	public IEnumerator youlose()
+	{
+		
+		yield return new WaitForSeconds(3);
+		youlosebanner.SetActiveRecursively(true);
+		
+		yield return new WaitForSeconds(4);
+		AdBuddizBinding.ShowAd();
+
+		Application.LoadLevel("mainmenu");
+		
+	}
+
+	public IEnumerator youwin()
+	{
+		
+		yield return new WaitForSeconds(3);
+		youwinbanner.SetActiveRecursively(true);
+		
+		yield return new WaitForSeconds(4);
+		AdBuddizBinding.ShowAd();
+		// A win moves on to Level5.
+		Application.LoadLevel("Level5");
+		
+	}
+}

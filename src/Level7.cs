@@ -1,0 +1,157 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Controls one bout: shows the chosen fighter and its opponent, then decides the result from
+/// health and time.
+/// </summary>
+public class Level7 : MonoBehaviour {
+
+
+	public GameObject player1;
+	public GameObject player2;
+	public GameObject player3;
+	public GameObject player4;
+
+	public GameObject enemy1;
+	public GameObject enemy2;
+	public GameObject enemy3;
+	public GameObject enemy4;
+
+	private GameObject playerCH;
+	private GameObject enemyCH;
+
+	public GameObject youwinbanner;
+	public GameObject youlosebanner;
+			
+			public GameObject player6;
+	public GameObject enemy6;
+			public GameObject player5;
+	public GameObject enemy5;
+
+			public GameObject player7;
+	public GameObject enemy7;
+			public GameObject player8;
+	public GameObject enemy8;
+
+
+
+
+
+	// Use this for initialization
+	public void Start () {
+				// Sets "newply" to 1 and saves it at once, as Level5 does.
+				PlayerPrefs.SetInt("newply",1);
+				PlayerPrefs.Save();
+		// Must run before the tag lookups, because FindWithTag skips inactive objects.
+		checkall();
+		
+		playerCH = GameObject.FindWithTag("player");
+		enemyCH = GameObject.FindWithTag("enemy");
+	}
+	
+	// Update is called once per frame
+	public void Update () {
+
+		if (Input.GetKeyDown(KeyCode.Escape))
+						Application.LoadLevel("mainmenu");
+
+
+
+
+
+
+
+
+		// Values are read fresh each frame from the fighters' components.
+		float mgreko = playerCH.GetComponent<move>().health;
+		float mgenemy = enemyCH.GetComponent<rekoenemyscript2>().health;
+		float timeleft = playerCH.GetComponent<move>().timeleft;
+		
+		// A knockout only counts once timeleft is below 60.
+		if ((mgreko <= 0)&&(timeleft<60))
+			{
+				StartCoroutine (youlose ());
+				
+			}
+		else if ((mgenemy <=0)&&(timeleft<60))
+		{
+			StartCoroutine (youwin ());
+			
+		}
+		// Equal health at zero time matches neither branch, so no result starts.
+		if((timeleft==0)&&(mgreko<mgenemy))
+		{
+			StartCoroutine (youlose ());
+		}
+		else if ((timeleft==0)&&(mgenemy<mgreko))
+		{
+			StartCoroutine (youwin ());
+		}
+		
+	}
+
+	/// <summary>
+	/// Here each choice N uses enemyN, except choice 8, which reuses enemy7. An unknown value
+	/// activates nothing.
+	/// </summary>
+	public void checkall()
+	{
+		if (PlayerPrefs.GetInt("chsply")==1){
+			player1.SetActiveRecursively(true);
+			enemy1.SetActiveRecursively(true);
+						}else if (PlayerPrefs.GetInt("chsply")==2){
+							player2.SetActiveRecursively(true);
+							enemy2.SetActiveRecursively(true);
+						}else if (PlayerPrefs.GetInt("chsply")==3){
+							player3.SetActiveRecursively(true);
+			enemy3.SetActiveRecursively(true);
+						}else if (PlayerPrefs.GetInt("chsply")==4){
+							player4.SetActiveRecursively(true);
+			enemy4.SetActiveRecursively(true);
+						}else if (PlayerPrefs.GetInt("chsply")==5){
+							player5.SetActiveRecursively(true);
+							enemy5.SetActiveRecursively(true);
+						}else if (PlayerPrefs.GetInt("chsply")==6){
+							player6.SetActiveRecursively(true);
+							enemy6.SetActiveRecursively(true);
+						}else if (PlayerPrefs.GetInt("chsply")==7){
+							player7.SetActiveRecursively(true);
+			enemy7.SetActiveRecursively(true);
+						}else if (PlayerPrefs.GetInt("chsply")==8){
+							player8.SetActiveRecursively(true);
+							enemy7.SetActiveRecursively(true);
+						}
+		
+	}
+
+	/// <summary>
+	/// The banner shows after 3 seconds and the ad plays 4 seconds later.
+	/// </summary>
+	public IEnumerator youlose()
+	{
+		
+		yield return new WaitForSeconds(3);
+		youlosebanner.SetActiveRecursively(true);
+		
+		yield return new WaitForSeconds(4);
+		AdBuddizBinding.ShowAd();
+
+		Application.LoadLevel("mainmenu");
+		
+	}
+
+	public IEnumerator youwin()
+	{
+		
+		yield return new WaitForSeconds(3);
+		youwinbanner.SetActiveRecursively(true);
+		
+		yield return new WaitForSeconds(4);
+		AdBuddizBinding.ShowAd();
+
+		// A win moves on to Level8.
+		Application.LoadLevel("Level8");
+		
+	}
+}
