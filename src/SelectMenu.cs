@@ -65,11 +65,7 @@ public class SelectMenu : MonoBehaviour
     {        
     }
 
-    /// <summary>
-    /// Lowercase "update" is not a Unity message name, so Unity never calls it and Escape does
-    /// nothing on this screen.
-    /// </summary>
-    public virtual void update ()
+    public virtual void Update ()
     {
         if (Input.GetKeyDown(KeyCode.Escape))
         {

@@ -49,4 +49,13 @@ public class MenuTests : Play
 		Screens.Step();
 		Assert.Equal("Level1", Application.loadedLevelName);
 	}
+
+	[Fact]
+	public void EscapeOnTheSelectionGoesBackToTheMainMenu()
+	{
+		Load("selectplayer");
+		Engine.PressKey(KeyCode.Escape);
+		Screens.Step();
+		Assert.Equal("mainmenu", Application.loadedLevelName);
+	}
 }
