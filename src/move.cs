@@ -9,9 +9,6 @@ using UnityEngine;
 public class move : MonoBehaviour
 {
     public float timeleft;
-    /// <summary>
-    /// totaltime is never read here; timeleft starts at 0 and is not counted down in this class.
-    /// </summary>
     public float totaltime = 60;
     private int timeint;
     public GUIText texttype;
@@ -73,8 +70,6 @@ public class move : MonoBehaviour
         blocking = false;
         starttime = starttimevalue;
         letsfight = false;
-        // Level scripts treat timeleft == 0 with unequal health as a timer end, so nothing else
-        // here changing timeleft means the bout ends on the first frame.
         timeleft = 0;
         animCH = GameObject.FindWithTag("playeranim");
         target = GameObject.FindWithTag("enemy").transform;
@@ -97,10 +92,42 @@ public class move : MonoBehaviour
         UpButton.active = true;
     }
 
+    public virtual void Update ()
+    {
+        var controller = this.GetComponent<CharacterController>();
+        starttime -= Time.deltaTime;
+        if (starttime > 0)
+        {
+            timeleft = totaltime;
+        }
+        else
+        {
+            timeleft = Math.Max(timeleft - Time.deltaTime, 0);
+            letsfight = letsfight || notdead;
+        }
+        timeint = (int)timeleft;
+        texttype.text = timeint.ToString();
+        health = Math.Max(100 - healthy * 100, 0);
+        if (health <= 0 && notdead)
+        {
+            notdead = false;
+            letsfight = false;
+            choosedieanim();
+        }
+        enemyDistance = Vector3.Distance(this.transform.position, target.position);
+        ismoving = checkmoving;
+        checkmoving = false;
+        blocking = animCH.animation["rekoblock"].enabled;
+        beat = animCH.animation["rekobeatlow"].enabled || animCH.animation["rekobeathigh"].enabled;
+        if (!controller.isGrounded || moveDirection.y > 0)
+        {
+            moveDirection.y -= gravity * Time.deltaTime;
+            controller.Move(moveDirection * Time.deltaTime);
+        }
+    }
+
     public virtual void leftmove ()
     {
-        // Every action checks letsfight, and nothing in this class sets it to true, so another
-        // script must set it before the fighter can move.
         if (notdead == true && letsfight == true && !beat && !blockleftmove)
         {
             this.transform.Translate(Vector3.left * speed * Time.deltaTime);
@@ -116,8 +143,7 @@ public class move : MonoBehaviour
 
     public virtual void rightmove ()
     {
-        // Forward walking stops once enemyDistance is 2 or less, so the fighters cannot overlap;
-        // the value is set from outside this class.
+        // Forward walking stops once enemyDistance is 2 or less, so the fighters cannot overlap.
         if (notdead == true && letsfight == true && !beat && !blockrightmove && !(enemyDistance <= 2))
         {
             this.transform.Translate(Vector3.right * speed * Time.deltaTime);
@@ -138,8 +164,8 @@ public class move : MonoBehaviour
             var controller = this.GetComponent<CharacterController>();
             if (controller.isGrounded)
             {
-                // The gravity term is applied only once, in this single step; the jump animation
-                // plays only if the controller reports an upward speed above 1.
+                // The jump animation plays only if the controller reports an upward speed above 1;
+                // Update brings the fighter down again.
                 moveDirection.y = jumpSpeed;
                 moveDirection.y -= gravity * Time.deltaTime;
                 controller.Move(moveDirection * Time.deltaTime);

@@ -162,6 +162,33 @@ public class rekoenemyscript2 : MonoBehaviour
 		beat = false;
 	}
 
+	public virtual void Update()
+	{
+		CharacterController component = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
+		starttime -= global::UnityEngine.Time.deltaTime;
+		letsfight = letsfight || (starttime <= 0f && notdead);
+		health = Math.Max(100f - healthy * 100f, 0f);
+		if (health <= 0f && notdead)
+		{
+			choosedieanim();
+		}
+		enemyDistance = global::UnityEngine.Vector3.Distance(((Component)this).transform.position, target.position);
+		blocking = animCH.animation["rekoblock"].enabled;
+		if (letsfight && enemyDistance > 2f)
+		{
+			movement[global::UnityEngine.Random.Range(0, checked((int)movement.Length))].Invoke();
+		}
+		else if (letsfight && !animCH.animation.isPlaying)
+		{
+			closeactions[global::UnityEngine.Random.Range(0, checked((int)closeactions.Length))].Invoke();
+		}
+		if (!component.isGrounded || moveDirection.y > 0f)
+		{
+			moveDirection.y -= gravity * global::UnityEngine.Time.deltaTime;
+			component.Move(moveDirection * global::UnityEngine.Time.deltaTime);
+		}
+	}
+
 	public virtual void rekoidle()
 	{
 		// Comparing against a true flag is the same as testing isGrounded directly.
@@ -214,8 +241,8 @@ public class rekoenemyscript2 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Only plays the block animation; the blocking flag that trigger scripts check is never
-	/// changed here.
+	/// Only plays the block animation; Update sets the blocking flag that trigger scripts check
+	/// while it plays.
 	/// </summary>
 	public virtual void block()
 	{

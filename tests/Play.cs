@@ -22,6 +22,13 @@ public abstract class Play
 		Screens.Step();
 	}
 
+	/// <summary>Builds the bout and runs it past the five seconds before the fight starts.</summary>
+	protected static void Fight(string level = "Level1")
+	{
+		Load(level);
+		Run(5.1f);
+	}
+
 	protected static void Run(float seconds)
 	{
 		for (int frame = 0; frame < Math.Round(seconds / Time.deltaTime); frame++) Screens.Step();
