@@ -1,7 +1,6 @@
 // The host's part, as the engine and the scene files would play it: builds each screen that the
 // scripts load with the objects, tags, components and field values that the scripts look up, and
 // reports the contacts and clip events that physics and the clips would send.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

@@ -61,7 +61,7 @@ namespace UnityEngine
 			foreach (var script in Scripts().Where(s => s.started))
 				if (script.gameObject.activeInHierarchy) Call(script, "Update", null);
 			foreach (var routine in routines.ToArray())
-				if (routines.Contains(routine) && routine.resumeAt <= Time.time + 1e-4) routine.Step();
+				if (routine.resumeAt <= Time.time + 1e-4) routine.Step();
 			foreach (var o in objects.Where(o => o.activeInHierarchy).ToArray())
 				foreach (var clips in o.components.OfType<Animation>().ToArray()) clips.Advance(Time.deltaTime);
 			Input.down = KeyCode.None;
@@ -176,7 +176,7 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public string tag { get { return gameObject.tag; } }
 		public bool active { get { return gameObject.active; } set { gameObject.active = value; } }
 		public Animation animation { get { return gameObject.animation; } }
 		public AudioSource audio { get { return gameObject.audio; } }
@@ -254,7 +254,6 @@ namespace UnityEngine
 		public float x, y, z;
 
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 left { get { return new Vector3(-1, 0, 0); } }

@@ -60,13 +60,4 @@ public class BoutTests : Play
 		Assert.Equal(raised, PlayerPrefs.GetInt("PlyOpen_count"));
 		Assert.Equal("mainmenu", Application.loadedLevelName);
 	}
-
-	[Fact]
-	public void EscapeLeavesABoutForTheMenu()
-	{
-		Load("Level3");
-		Engine.PressKey(KeyCode.Escape);
-		Screens.Step();
-		Assert.Equal("mainmenu", Application.loadedLevelName);
-	}
 }

@@ -50,10 +50,12 @@ public class MenuTests : Play
 		Assert.Equal("Level1", Application.loadedLevelName);
 	}
 
-	[Fact]
-	public void EscapeOnTheSelectionGoesBackToTheMainMenu()
+	[Theory]
+	[InlineData("selectplayer")]
+	[InlineData("Level3")]
+	public void EscapeGoesBackToTheMainMenu(string screen)
 	{
-		Load("selectplayer");
+		Load(screen);
 		Engine.PressKey(KeyCode.Escape);
 		Screens.Step();
 		Assert.Equal("mainmenu", Application.loadedLevelName);
