@@ -34,8 +34,7 @@ static class Program
 			else if (!Screens.Press(words[0]))
 				Console.WriteLine("no button " + words[0] + " is on here");
 			else
-				for (int i = 0; i < frames && !Application.hasQuit; i++)
-					if (i == 0 || Screens.Press(words[0])) Step();
+				for (int i = 0; i < frames && !Application.hasQuit && (i == 0 || Screens.Press(words[0])); i++) Step();
 			Report();
 		}
 	}
