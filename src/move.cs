@@ -114,7 +114,7 @@ public class move : MonoBehaviour
             letsfight = false;
             choosedieanim();
         }
-        enemyDistance = Vector3.Distance(this.transform.position, target.position);
+        enemyDistance = target.position.x - this.transform.position.x;
         ismoving = checkmoving;
         checkmoving = false;
         blocking = animCH.animation["rekoblock"].enabled;

@@ -172,7 +172,7 @@ public class rekoenemyscript2 : MonoBehaviour
 		{
 			choosedieanim();
 		}
-		enemyDistance = global::UnityEngine.Vector3.Distance(((Component)this).transform.position, target.position);
+		enemyDistance = ((Component)this).transform.position.x - target.position.x;
 		blocking = animCH.animation["rekoblock"].enabled;
 		if (letsfight && enemyDistance > 2f)
 		{

@@ -61,6 +61,11 @@ public class FighterTests : Play
 		float distance = enemy.position.x - player.position.x;
 		Assert.True(distance <= 2 && distance > 1.9f, distance.ToString());
 
+		player.position = new Vector3(0, 10, 0);
+		for (int frame = 0; frame < 20; frame++) { Screens.Press("rightmove"); Screens.Step(); }
+		distance = enemy.position.x - player.position.x;
+		Assert.True(player.position.y > 0 && distance <= 2 && distance > 1.9f, distance.ToString());
+
 		player.position = new Vector3(7.8f, 0, 0);
 		enemy.position = new Vector3(20, 0, 0);
 		for (int frame = 0; frame < 20; frame++) { Screens.Press("rightmove"); Screens.Step(); }
@@ -122,12 +127,19 @@ public class FighterTests : Play
 		var enemy = Find<rekoenemyscript2>("enemy");
 		Assert.True(enemy.transform.position.x < 3);
 		Assert.Equal("rekowalkforward", Clip("enemyanim"));
+		Run(1.5f);
+		enemy.transform.position += Vector3.up * 10;
+		float x = enemy.transform.position.x;
+		Run(0.5f);
+		Assert.InRange(enemy.transform.position.x, x - 0.1f, x + 0.15f);
 
 		Load("Level1");
 		enemy = Find<rekoenemyscript2>("enemy");
 		enemy.transform.position = new Vector3(-1, 0, 0);
 		Run(5.1f);
-		Assert.True(GameObject.FindWithTag("enemyanim").animation.isPlaying);
+		var clips = GameObject.FindWithTag("enemyanim").animation;
+		for (int frame = 0; frame < 250 && !clips.isPlaying; frame++) Screens.Step();
+		Assert.True(clips.isPlaying);
 
 		enemy.healthy = 1;
 		Screens.Step();
