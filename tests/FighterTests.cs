@@ -55,20 +55,21 @@ public class FighterTests : Play
 		Find<rekoenemyscript2>("enemy").notdead = false;
 		var player = GameObject.FindWithTag("player").transform;
 		var enemy = GameObject.FindWithTag("enemy").transform;
+		void Walk() { for (int frame = 0; frame < 20; frame++) { Screens.Press("rightmove"); Screens.Step(); } }
 		player.position = new Vector3(0, 0, 0);
 		enemy.position = new Vector3(2.5f, 0, 0);
-		for (int frame = 0; frame < 20; frame++) { Screens.Press("rightmove"); Screens.Step(); }
+		Walk();
 		float distance = enemy.position.x - player.position.x;
 		Assert.True(distance <= 2 && distance > 1.9f, distance.ToString());
 
 		player.position = new Vector3(0, 10, 0);
-		for (int frame = 0; frame < 20; frame++) { Screens.Press("rightmove"); Screens.Step(); }
+		Walk();
 		distance = enemy.position.x - player.position.x;
 		Assert.True(player.position.y > 0 && distance <= 2 && distance > 1.9f, distance.ToString());
 
 		player.position = new Vector3(7.8f, 0, 0);
 		enemy.position = new Vector3(20, 0, 0);
-		for (int frame = 0; frame < 20; frame++) { Screens.Press("rightmove"); Screens.Step(); }
+		Walk();
 		Assert.InRange(player.position.x, 8, 8.05f);
 	}
 
