@@ -18,6 +18,7 @@ public class Level1 : MonoBehaviour {
 
 	private GameObject playerCH;
 	private GameObject enemyCH;
+	private bool CallWinFun = false;
 
 	public GameObject youwinbanner;
 	public GameObject youlosebanner;
@@ -50,6 +51,9 @@ public class Level1 : MonoBehaviour {
 
 				if (Input.GetKeyDown(KeyCode.Escape))
 						Application.LoadLevel("mainmenu");
+		// Once a result has started, its coroutine ends the bout.
+		if (CallWinFun)
+			return;
 		
 		 
 		// Health and time are read again from the components every frame.
@@ -121,6 +125,7 @@ public class Level1 : MonoBehaviour {
 	/// </summary>
 	public IEnumerator youlose()
 	{
+		CallWinFun = true;
 		
 		yield return new WaitForSeconds(3);
 		youlosebanner.SetActiveRecursively(true);
@@ -134,6 +139,7 @@ public class Level1 : MonoBehaviour {
 
 	public IEnumerator youwin()
 	{
+		CallWinFun = true;
 		
 		yield return new WaitForSeconds(3);
 		youwinbanner.SetActiveRecursively(true);

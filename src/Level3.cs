@@ -19,6 +19,7 @@ public GameObject player1;
 
 	private GameObject playerCH;
 	private GameObject enemyCH;
+	private bool CallWinFun = false;
 
 	public GameObject youwinbanner;
 	public GameObject youlosebanner;
@@ -49,6 +50,9 @@ public GameObject player1;
 	public void Update () {
 		if (Input.GetKeyDown(KeyCode.Escape))
 						Application.LoadLevel("mainmenu");
+		// Once a result has started, its coroutine ends the bout.
+		if (CallWinFun)
+			return;
 		
 		 
 		// Values are read fresh each frame from the fighters' components.
@@ -119,6 +123,7 @@ public GameObject player1;
 	/// </summary>
 	public IEnumerator youlose()
 	{
+		CallWinFun = true;
 		
 		yield return new WaitForSeconds(3);
 		youlosebanner.SetActiveRecursively(true);
@@ -132,6 +137,7 @@ public GameObject player1;
 
 	public IEnumerator youwin()
 	{
+		CallWinFun = true;
 		
 		yield return new WaitForSeconds(3);
 		youwinbanner.SetActiveRecursively(true);

@@ -20,6 +20,7 @@ public class Level5 : MonoBehaviour {
 
 	private GameObject playerCH;
 	private GameObject enemyCH;
+	private bool CallWinFun = false;
 
 	public GameObject youwinbanner;
 	public GameObject youlosebanner;
@@ -55,6 +56,9 @@ public class Level5 : MonoBehaviour {
 
 		if (Input.GetKeyDown(KeyCode.Escape))
 						Application.LoadLevel("mainmenu");
+		// Once a result has started, its coroutine ends the bout.
+		if (CallWinFun)
+			return;
 
 
 
@@ -133,6 +137,7 @@ public class Level5 : MonoBehaviour {
 	/// </summary>
 	public IEnumerator youlose()
 	{
+		CallWinFun = true;
 		
 		yield return new WaitForSeconds(3);
 		youlosebanner.SetActiveRecursively(true);
@@ -146,6 +151,7 @@ public class Level5 : MonoBehaviour {
 
 	public IEnumerator youwin()
 	{
+		CallWinFun = true;
 		
 		yield return new WaitForSeconds(3);
 		youwinbanner.SetActiveRecursively(true);

@@ -20,6 +20,7 @@ public class Level7 : MonoBehaviour {
 
 	private GameObject playerCH;
 	private GameObject enemyCH;
+	private bool CallWinFun = false;
 
 	public GameObject youwinbanner;
 	public GameObject youlosebanner;
@@ -55,6 +56,9 @@ public class Level7 : MonoBehaviour {
 
 		if (Input.GetKeyDown(KeyCode.Escape))
 						Application.LoadLevel("mainmenu");
+		// Once a result has started, its coroutine ends the bout.
+		if (CallWinFun)
+			return;
 
 
 
@@ -130,6 +134,7 @@ public class Level7 : MonoBehaviour {
 	/// </summary>
 	public IEnumerator youlose()
 	{
+		CallWinFun = true;
 		
 		yield return new WaitForSeconds(3);
 		youlosebanner.SetActiveRecursively(true);
@@ -143,6 +148,7 @@ public class Level7 : MonoBehaviour {
 
 	public IEnumerator youwin()
 	{
+		CallWinFun = true;
 		
 		yield return new WaitForSeconds(3);
 		youwinbanner.SetActiveRecursively(true);

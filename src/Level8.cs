@@ -63,8 +63,9 @@ public class Level8 : MonoBehaviour
 		
 		float timeout = player.timeleft;
 		
-		// Checked every frame, so a knockout starts a new youlose or youwin coroutine each frame
-		// until the scene loads; only the timer win below is gated by CallWinFun.
+		// Once youlose or youwin has set CallWinFun, no further result is started.
+		if (CallWinFun)
+			return;
 		if (playerhealth <=0 && timeout < 60)
 			StartCoroutine(youlose());
 		else if (enemyhealth <=0 && timeout < 60)
@@ -130,6 +131,7 @@ public class Level8 : MonoBehaviour
 	
 	public virtual IEnumerator youlose ()
 	{
+		CallWinFun = true;
 		yield return new WaitForSeconds(1);
 		youlosebanner.SetActiveRecursively(true);
 		yield return new WaitForSeconds(6);

@@ -20,6 +20,7 @@ public class level6 : MonoBehaviour
 	public GameObject enemy4;
 	private GameObject playerCH;
 	private GameObject enemyCH;
+	private bool CallWinFun = false;
 	public GameObject youwinbanner;
 	public GameObject youlosebanner;
 	
@@ -56,15 +57,15 @@ public class level6 : MonoBehaviour
 		
 		float timeout = player.timeleft;
 		
-		// Runs every frame, so a knockout starts a new coroutine each frame until the scene
-		// changes.
+		// Once a result has started, its coroutine ends the bout.
+		if (CallWinFun)
+			return;
 		if (playerhealth <=0 && timeout < 60)
 			StartCoroutine(youlose());
 		else if (enemyhealth <=0 && timeout < 60)
 			StartCoroutine(youwin());
 		
-		// Equal health at zero time ends nothing; this timer win has no guard against being
-		// started more than once.
+		// Equal health at zero time ends nothing.
 		if (timeout == 0 && playerhealth<enemyhealth)
 			StartCoroutine(youlose());
 		else if (timeout == 0 && enemyhealth<playerhealth)
@@ -120,6 +121,7 @@ public class level6 : MonoBehaviour
 	
 	public virtual IEnumerator youlose ()
 	{
+		CallWinFun = true;
 		yield return new WaitForSeconds(3);
 		youlosebanner.SetActiveRecursively(true);
 		yield return new WaitForSeconds(4);
@@ -129,6 +131,7 @@ public class level6 : MonoBehaviour
 	
 	public virtual IEnumerator youwin ()
 	{
+		CallWinFun = true;
 		yield return new WaitForSeconds(3);
 		youwinbanner.SetActiveRecursively(true);
 		yield return new WaitForSeconds(4);

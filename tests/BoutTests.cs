@@ -5,8 +5,12 @@ public class BoutTests : Play
 {
 	[Theory]
 	[InlineData("Level1", "Level2")]
+	[InlineData("Level2", "Level3")]
+	[InlineData("Level3", "Level4")]
+	[InlineData("Level4", "Level5")]
 	[InlineData("Level5", "Level6")]
 	[InlineData("Level6", "Level7")]
+	[InlineData("Level7", "Level8")]
 	public void AKnockoutOfTheEnemyShowsTheWinBannerThenAnAdThenTheNextLevel(string level, string next)
 	{
 		Fight(level);
@@ -18,7 +22,7 @@ public class BoutTests : Play
 		Assert.NotNull(GameObject.Find("youwinbanner"));
 		Run(3.8f);
 		Assert.Equal(0, AdBuddizBinding.adsAsked);
-		Run(0.2f);
+		SlowFrame();
 		Assert.Equal(1, AdBuddizBinding.adsAsked);
 		Assert.Equal(next, Application.loadedLevelName);
 	}
@@ -30,7 +34,9 @@ public class BoutTests : Play
 		Find<move>("player").healthy = 1;
 		Run(3.2f);
 		Assert.NotNull(GameObject.Find("youlosebanner"));
-		Run(4);
+		Run(3.7f);
+		SlowFrame();
+		Assert.Equal(1, AdBuddizBinding.adsAsked);
 		Assert.Equal("mainmenu", Application.loadedLevelName);
 	}
 
@@ -56,8 +62,19 @@ public class BoutTests : Play
 		PlayerPrefs.SetInt("PlyOpen_count", count);
 		Fight("Level8");
 		Find<rekoenemyscript2>("enemy").healthy = 1;
-		Run(7.2f);
+		Run(6.9f);
+		SlowFrame();
+		Assert.Equal(1, AdBuddizBinding.adsAsked);
 		Assert.Equal(raised, PlayerPrefs.GetInt("PlyOpen_count"));
 		Assert.Equal("mainmenu", Application.loadedLevelName);
+	}
+
+	/// <summary>One slow frame, as when the phone stalls: 0.3 s pass at once, and every result
+	/// coroutine that is due by then resumes in it.</summary>
+	static void SlowFrame()
+	{
+		Time.deltaTime = 0.3f;
+		Screens.Step();
+		Time.deltaTime = 0.02f;
 	}
 }
