@@ -27,7 +27,8 @@ public class playercollision : MonoBehaviour
         {
             Debug.Log("detect enemy kick and punch");
             // A new emitter copy is created on each hit and never destroyed here.
-            Instantiate(plyhit, contact.point, Quaternion.identity);
+            // Start turned plyhit off and a copy starts off too, so the copy is turned on.
+            ((ParticleEmitter)Instantiate(plyhit, contact.point, Quaternion.identity)).active = true;
         }
     }
 }

@@ -59,5 +59,6 @@ public class HitTests : Play
 		hand.SendMessage("OnCollisionEnter", new Collision(GameObject.FindWithTag("enemychest"), point));
 		var copy = System.Linq.Enumerable.Single(Engine.Objects, o => o.name == "spark(Clone)");
 		Assert.Equal(point, copy.transform.position);
+		Assert.True(copy.activeInHierarchy);
 	}
 }
