@@ -324,7 +324,7 @@ public class move : MonoBehaviour
                 animCH.animation.CrossFade("rekocrouch");
                 animCH.animation["rekocrouch"].speed = 0.1f;
             }
-            if (animCH.animation.Play("rekocrouch"))
+            if (animCH.animation["rekocrouch"].enabled == true)
             {
                 checkcrouching = true;
             }
