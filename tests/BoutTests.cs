@@ -73,8 +73,9 @@ public class BoutTests : Play
 	/// coroutine that is due by then resumes in it.</summary>
 	static void SlowFrame()
 	{
+		float usual = Time.deltaTime;
 		Time.deltaTime = 0.3f;
 		Screens.Step();
-		Time.deltaTime = 0.02f;
+		Time.deltaTime = usual;
 	}
 }
