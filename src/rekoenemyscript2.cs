@@ -151,8 +151,8 @@ public class rekoenemyscript2 : MonoBehaviour
 		blocking = false;
 		timeleft = 0f;
 		// animCH holds the Animation component that every move below plays on.
-		animCH = global::UnityEngine.GameObject.FindWithTag("enemyanim");
-		target = global::UnityEngine.GameObject.FindWithTag("player").transform;
+		animCH = GameObject.FindWithTag("enemyanim");
+		target = GameObject.FindWithTag("player").transform;
 		health = 100f;
 		healthy = 0f;
 		letsfight = false;
@@ -164,37 +164,35 @@ public class rekoenemyscript2 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		CharacterController component = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
-		starttime -= global::UnityEngine.Time.deltaTime;
+		var controller = GetComponent<CharacterController>();
+		starttime -= Time.deltaTime;
 		letsfight = letsfight || (starttime <= 0f && notdead);
 		health = Math.Max(100f - healthy * 100f, 0f);
 		if (health <= 0f && notdead)
 		{
 			choosedieanim();
 		}
-		enemyDistance = ((Component)this).transform.position.x - target.position.x;
+		enemyDistance = transform.position.x - target.position.x;
 		blocking = animCH.animation["rekoblock"].enabled;
 		if (letsfight && enemyDistance > 2f)
 		{
-			movement[global::UnityEngine.Random.Range(0, checked((int)movement.Length))].Invoke();
+			movement[UnityEngine.Random.Range(0, movement.Length)]();
 		}
 		else if (letsfight && !animCH.animation.isPlaying)
 		{
-			closeactions[global::UnityEngine.Random.Range(0, checked((int)closeactions.Length))].Invoke();
+			closeactions[UnityEngine.Random.Range(0, closeactions.Length)]();
 		}
-		if (!component.isGrounded || moveDirection.y > 0f)
+		if (!controller.isGrounded || moveDirection.y > 0f)
 		{
-			moveDirection.y -= gravity * global::UnityEngine.Time.deltaTime;
-			component.Move(moveDirection * global::UnityEngine.Time.deltaTime);
+			moveDirection.y -= gravity * Time.deltaTime;
+			controller.Move(moveDirection * Time.deltaTime);
 		}
 	}
 
 	public virtual void rekoidle()
 	{
-		// Comparing against a true flag is the same as testing isGrounded directly.
-		bool flag = true;
-		CharacterController component = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
-		if (component.isGrounded == flag)
+		var controller = GetComponent<CharacterController>();
+		if (controller.isGrounded)
 		{
 			animCH.animation.Play("rekoidle");
 			animCH.animation["rekoidle"].speed = 0.3f;
@@ -211,7 +209,7 @@ public class rekoenemyscript2 : MonoBehaviour
 		notdead = false;
 		// Random.Range with int arguments excludes the upper bound, so the index stays within the
 		// array.
-		choosediestyle[global::UnityEngine.Random.Range(0, checked((int)choosediestyle.Length))].Invoke();
+		choosediestyle[UnityEngine.Random.Range(0, choosediestyle.Length)]();
 	}
 
 	public virtual void dieback()
@@ -246,8 +244,8 @@ public class rekoenemyscript2 : MonoBehaviour
 	/// </summary>
 	public virtual void block()
 	{
-		CharacterController component = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
-		if (component.isGrounded)
+		var controller = GetComponent<CharacterController>();
+		if (controller.isGrounded)
 		{
 			animCH.animation.Play("rekoblock");
 			animCH.animation["rekoblock"].speed = 0.3f;
@@ -256,22 +254,22 @@ public class rekoenemyscript2 : MonoBehaviour
 
 	public virtual void doublekick()
 	{
-		CharacterController component = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
-		if (component.isGrounded)
+		var controller = GetComponent<CharacterController>();
+		if (controller.isGrounded)
 		{
 			animCH.animation.Play("rekodoublekick");
-			((Component)this).audio.PlayOneShot(DoubleKickSnd);
+			audio.PlayOneShot(DoubleKickSnd);
 		}
 	}
 
 	public virtual void doublepunch()
 	{
-		CharacterController component = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
-		if (component.isGrounded)
+		var controller = GetComponent<CharacterController>();
+		if (controller.isGrounded)
 		{
 			animCH.animation.Play("rekodoublepunch");
 			animCH.animation["rekodoublepunch"].speed = 0.5f;
-			((Component)this).audio.PlayOneShot(DoublePunchSnd);
+			audio.PlayOneShot(DoublePunchSnd);
 		}
 	}
 
@@ -281,66 +279,65 @@ public class rekoenemyscript2 : MonoBehaviour
 	/// </summary>
 	public virtual void rightpunch()
 	{
-		bool flag = true;
-		CharacterController component = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
-		if (animCH.animation["rekoidle"].enabled == flag && component.isGrounded)
+		var controller = GetComponent<CharacterController>();
+		if (animCH.animation["rekoidle"].enabled && controller.isGrounded)
 		{
 			animCH.animation.Play("rekorightpunch");
-			((Component)this).audio.PlayOneShot(PunchSnd);
+			audio.PlayOneShot(PunchSnd);
 		}
 	}
 
 	public virtual void leftpunch()
 	{
-		CharacterController component = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
-		if (component.isGrounded)
+		var controller = GetComponent<CharacterController>();
+		if (controller.isGrounded)
 		{
 			animCH.animation.Play("rekoleftpunch");
-			((Component)this).audio.PlayOneShot(PunchSnd);
+			audio.PlayOneShot(PunchSnd);
 		}
 	}
 
 	public virtual void rightkick()
 	{
-		CharacterController component = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
-		if (component.isGrounded)
+		var controller = GetComponent<CharacterController>();
+		if (controller.isGrounded)
 		{
 			animCH.animation.Play("rekorightkick");
 			animCH.animation["rekorightkick"].speed = 0.7f;
-			((Component)this).audio.PlayOneShot(KickSnd);
+			audio.PlayOneShot(KickSnd);
 		}
 	}
 
 	public virtual void leftkick()
 	{
-		CharacterController component = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
-		if (component.isGrounded)
+		var controller = GetComponent<CharacterController>();
+		if (controller.isGrounded)
 		{
 			animCH.animation.Play("rekoleftkick");
 			animCH.animation["rekoleftkick"].speed = 0.8f;
-			((Component)this).audio.PlayOneShot(KickSnd);
+			audio.PlayOneShot(KickSnd);
 		}
 	}
 
 	public virtual void jumprightkick()
 	{
-		CharacterController component = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
-		if (!component.isGrounded)
+		var controller = GetComponent<CharacterController>();
+		if (!controller.isGrounded)
 		{
 			animCH.animation.Play("rekorightjumpkick");
 			animCH.animation["rekorightjumpkick"].speed = 0.5f;
-			((Component)this).audio.PlayOneShot(KickSnd);
+			audio.PlayOneShot(KickSnd);
 		}
 	}
 
 	public virtual void jumpleftkick()
 	{
-		CharacterController component = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
-		if (!component.isGrounded)
+		var controller = GetComponent<CharacterController>();
+		if (!controller.isGrounded)
 		{
 			animCH.animation.Play("rekoleftjumpkick");
 			animCH.animation["rekoleftjumpkick"].speed = 0.5f;
-			((Component)this).audio.PlayOneShot(KickSnd);
+			audio.PlayOneShot(KickSnd);
 		}
 	}
 
@@ -352,7 +349,7 @@ public class rekoenemyscript2 : MonoBehaviour
 	{
 		if (!blockrightmove)
 		{
-			((Component)this).transform.Translate(-global::UnityEngine.Vector3.forward * (float)5 * global::UnityEngine.Time.deltaTime);
+			transform.Translate(-Vector3.forward * 5f * Time.deltaTime);
 			animCH.animation.CrossFade("rekowalkbackward", 0.03f);
 			animCH.animation["rekowalkbackward"].speed = 0.5f;
 		}
@@ -365,7 +362,7 @@ public class rekoenemyscript2 : MonoBehaviour
 	{
 		if (!blockleftmove)
 		{
-			((Component)this).transform.Translate(global::UnityEngine.Vector3.forward * Speed * global::UnityEngine.Time.deltaTime);
+			transform.Translate(Vector3.forward * Speed * Time.deltaTime);
 			animCH.animation.CrossFade("rekowalkforward", 0.03f);
 			animCH.animation["rekowalkforward"].speed = 0.5f;
 		}
@@ -373,16 +370,16 @@ public class rekoenemyscript2 : MonoBehaviour
 
 	public virtual void leftjumpkickpunch()
 	{
-		CharacterController component = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
-		if (component.isGrounded)
+		var controller = GetComponent<CharacterController>();
+		if (controller.isGrounded)
 		{
 			// Jump moves set moveDirection.y to jumpSpeed less one frame of gravity; with 10 and
 			// 20 at 60 fps that gives about 9.67.
 			moveDirection.y = jumpSpeed;
-			moveDirection.y -= gravity * global::UnityEngine.Time.deltaTime;
+			moveDirection.y -= gravity * Time.deltaTime;
 			// The combined move only plays once the controller is already rising faster than 1
 			// unit per second while still counted as grounded.
-			if (!(component.velocity.y <= (float)1))
+			if (!(controller.velocity.y <= 1f))
 			{
 				animCH.animation.Play("rekojumppunch");
 				animCH.animation["rekojumppunch"].speed = 0.5f;
@@ -390,129 +387,126 @@ public class rekoenemyscript2 : MonoBehaviour
 				// move shows both strikes.
 				animCH.animation.CrossFade("rekoleftjumpkick", 0.3f);
 				animCH.animation["rekoleftjumpkick"].speed = 0.5f;
-				((Component)this).audio.PlayOneShot(KickSnd);
-				((Component)this).audio.PlayOneShot(PunchSnd);
+				audio.PlayOneShot(KickSnd);
+				audio.PlayOneShot(PunchSnd);
 			}
 		}
 	}
 
 	public virtual void rightjumpkickpunch()
 	{
-		CharacterController component = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
-		if (component.isGrounded)
+		var controller = GetComponent<CharacterController>();
+		if (controller.isGrounded)
 		{
 			moveDirection.y = jumpSpeed;
-			moveDirection.y -= gravity * global::UnityEngine.Time.deltaTime;
-			if (!(component.velocity.y <= (float)1))
+			moveDirection.y -= gravity * Time.deltaTime;
+			if (!(controller.velocity.y <= 1f))
 			{
 				animCH.animation.Play("rekojumppunch");
 				animCH.animation["rekojumppunch"].speed = 0.5f;
 				animCH.animation.CrossFade("rekorightjumpkick", 0.3f);
 				animCH.animation["rekorightjumpkick"].speed = 0.5f;
-				((Component)this).audio.PlayOneShot(KickSnd);
-				((Component)this).audio.PlayOneShot(PunchSnd);
+				audio.PlayOneShot(KickSnd);
+				audio.PlayOneShot(PunchSnd);
 			}
 		}
 	}
 
 	public virtual void jumppunchdouble()
 	{
-		CharacterController component = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
-		if (component.isGrounded)
+		var controller = GetComponent<CharacterController>();
+		if (controller.isGrounded)
 		{
 			moveDirection.y = jumpSpeed;
-			moveDirection.y -= gravity * global::UnityEngine.Time.deltaTime;
+			moveDirection.y -= gravity * Time.deltaTime;
 			animCH.animation.Play("rekojumppunchdouble");
 			animCH.animation["rekojumppunchdouble"].speed = 0.5f;
-			((Component)this).audio.PlayOneShot(DoublePunchSnd);
+			audio.PlayOneShot(DoublePunchSnd);
 		}
 	}
 
 	public virtual void jumpkickdouble()
 	{
-		CharacterController component = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
-		if (component.isGrounded)
+		var controller = GetComponent<CharacterController>();
+		if (controller.isGrounded)
 		{
 			moveDirection.y = jumpSpeed;
-			moveDirection.y -= gravity * global::UnityEngine.Time.deltaTime;
+			moveDirection.y -= gravity * Time.deltaTime;
 			animCH.animation.Play("rekojumpkickdouble");
 			animCH.animation["rekojumpkickdouble"].speed = 0.5f;
-			((Component)this).audio.PlayOneShot(DoubleKickSnd);
+			audio.PlayOneShot(DoubleKickSnd);
 		}
 	}
 
 	public virtual void crouchrightkick()
 	{
-		bool flag = true;
-		CharacterController component = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
-		if (component.isGrounded == flag)
+		var controller = GetComponent<CharacterController>();
+		if (controller.isGrounded)
 		{
 			animCH.animation.Play("rekocrouchrightkick");
 			animCH.animation["rekocrouchrightkick"].speed = 0.7f;
-			((Component)this).audio.PlayOneShot(KickSnd);
+			audio.PlayOneShot(KickSnd);
 		}
 	}
 
 	public virtual void crouchleftkick()
 	{
-		bool flag = true;
-		CharacterController component = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
-		if (component.isGrounded == flag)
+		var controller = GetComponent<CharacterController>();
+		if (controller.isGrounded)
 		{
 			animCH.animation.Play("rekocrouchleftkick");
 			animCH.animation["rekocrouchleftkick"].speed = 0.5f;
-			((Component)this).audio.PlayOneShot(KickSnd);
+			audio.PlayOneShot(KickSnd);
 		}
 	}
 
 	public virtual void crouchpunch()
 	{
-		bool flag = true;
-		CharacterController component = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
-		if (component.isGrounded == flag)
+		var controller = GetComponent<CharacterController>();
+		if (controller.isGrounded)
 		{
 			animCH.animation.Play("rekocrouchpunch");
 			animCH.animation["rekocrouchpunch"].speed = 0.5f;
-			((Component)this).audio.PlayOneShot(PunchSnd);
+			audio.PlayOneShot(PunchSnd);
 		}
 	}
 
 	public virtual void jumppunch()
 	{
-		CharacterController component = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
-		if (component.isGrounded)
+		var controller = GetComponent<CharacterController>();
+		if (controller.isGrounded)
 		{
 			moveDirection.y = jumpSpeed;
-			moveDirection.y -= gravity * global::UnityEngine.Time.deltaTime;
+			moveDirection.y -= gravity * Time.deltaTime;
 			animCH.animation.Play("rekojumppunch");
 			animCH.animation["rekojumppunch"].speed = 0.5f;
-			((Component)this).audio.PlayOneShot(PunchSnd);
+			audio.PlayOneShot(PunchSnd);
 		}
 	}
 
 	public virtual void rightjumpkick()
 	{
-		CharacterController component = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
-		if (component.isGrounded)
+		var controller = GetComponent<CharacterController>();
+		if (controller.isGrounded)
 		{
 			moveDirection.y = jumpSpeed;
-			moveDirection.y -= gravity * global::UnityEngine.Time.deltaTime;
+			moveDirection.y -= gravity * Time.deltaTime;
 			animCH.animation.Play("rekorightjumpkick");
 			animCH.animation["rekorightjumpkick"].speed = 0.5f;
-			((Component)this).audio.PlayOneShot(KickSnd);
+			audio.PlayOneShot(KickSnd);
 		}
 	}
 
 	public virtual void leftjumpkick()
 	{
-		CharacterController component = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
-		if (component.isGrounded)
+		var controller = GetComponent<CharacterController>();
+		if (controller.isGrounded)
 		{
 			moveDirection.y = jumpSpeed;
-			moveDirection.y -= gravity * global::UnityEngine.Time.deltaTime;
+			moveDirection.y -= gravity * Time.deltaTime;
 			animCH.animation.Play("rekoleftjumpkick");
 			animCH.animation["rekoleftjumpkick"].speed = 0.5f;
-			((Component)this).audio.PlayOneShot(KickSnd);
+			audio.PlayOneShot(KickSnd);
 		}
 	}
 
@@ -522,11 +516,11 @@ public class rekoenemyscript2 : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider col)
 	{
-		if (((Component)col).gameObject.tag == "rightWall")
+		if (col.gameObject.tag == "rightWall")
 		{
 			blockrightmove = true;
 		}
-		if (((Component)col).gameObject.tag == "leftWall")
+		if (col.gameObject.tag == "leftWall")
 		{
 			blockleftmove = true;
 		}
@@ -534,11 +528,11 @@ public class rekoenemyscript2 : MonoBehaviour
 
 	public virtual void OnTriggerExit(Collider col)
 	{
-		if (((Component)col).gameObject.tag == "rightWall")
+		if (col.gameObject.tag == "rightWall")
 		{
 			blockrightmove = false;
 		}
-		if (((Component)col).gameObject.tag == "leftWall")
+		if (col.gameObject.tag == "leftWall")
 		{
 			blockleftmove = false;
 		}
@@ -549,20 +543,20 @@ public class rekoenemyscript2 : MonoBehaviour
 	/// </summary>
 	public virtual void choosebeat()
 	{
-		choosebeatstyle[global::UnityEngine.Random.Range(0, checked((int)choosebeatstyle.Length))].Invoke();
+		choosebeatstyle[UnityEngine.Random.Range(0, choosebeatstyle.Length)]();
 	}
 
 	public virtual void beatlow()
 	{
 		animCH.animation.Play("rekobeatlow");
 		animCH.animation["rekobeatlow"].speed = 0.5f;
-		((Component)this).audio.PlayOneShot(BeatLowSnd);
+		audio.PlayOneShot(BeatLowSnd);
 	}
 
 	public virtual void beathigh()
 	{
 		animCH.animation.Play("rekobeathigh");
 		animCH.animation["rekobeathigh"].speed = 0.5f;
-		((Component)this).audio.PlayOneShot(BeatHighSnd);
+		audio.PlayOneShot(BeatHighSnd);
 	}
 }
