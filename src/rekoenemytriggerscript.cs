@@ -20,51 +20,50 @@ public class rekoenemytriggerscript : MonoBehaviour
 	{
 		// playerCH here holds the object tagged "enemy", since damage is applied to the enemy
 		// script.
-		playerCH = global::UnityEngine.GameObject.FindWithTag("enemy");
-		playeranim = global::UnityEngine.GameObject.FindWithTag("playeranim");
+		playerCH = GameObject.FindWithTag("enemy");
+		playeranim = GameObject.FindWithTag("playeranim");
 	}
 
 	public virtual void OnTriggerEnter(Collider col)
 	{
-		bool flag = true;
 		// No damage while the enemy is dead or blocking; the first matching clip in each chain
 		// decides the amount, so only one rise happens per touch.
-		if (((Component)col).gameObject.tag == "playerhand" && ((rekoenemyscript2)playerCH.GetComponent(typeof(rekoenemyscript2))).notdead && !((rekoenemyscript2)playerCH.GetComponent(typeof(rekoenemyscript2))).blocking)
+		if (col.gameObject.tag == "playerhand" && playerCH.GetComponent<rekoenemyscript2>().notdead && !playerCH.GetComponent<rekoenemyscript2>().blocking)
 		{
 			// Single punches add 0.015, double punches 0.025 and a jump punch 0.02.
-			if (playeranim.animation["rekorightpunch"].enabled == flag || playeranim.animation["rekoleftpunch"].enabled == flag || playeranim.animation["rekocrouchpunch"].enabled == flag)
+			if (playeranim.animation["rekorightpunch"].enabled || playeranim.animation["rekoleftpunch"].enabled || playeranim.animation["rekocrouchpunch"].enabled)
 			{
-				((rekoenemyscript2)playerCH.GetComponent(typeof(rekoenemyscript2))).healthy += 0.015f;
-				((rekoenemyscript2)playerCH.GetComponent(typeof(rekoenemyscript2))).choosebeat();
+				playerCH.GetComponent<rekoenemyscript2>().healthy += 0.015f;
+				playerCH.GetComponent<rekoenemyscript2>().choosebeat();
 			}
-			else if (flag == playeranim.animation["rekodoublepunch"].enabled || flag == playeranim.animation["rekojumppunchdouble"].enabled)
+			else if (playeranim.animation["rekodoublepunch"].enabled || playeranim.animation["rekojumppunchdouble"].enabled)
 			{
-				((rekoenemyscript2)playerCH.GetComponent(typeof(rekoenemyscript2))).healthy += 0.025f;
-				((rekoenemyscript2)playerCH.GetComponent(typeof(rekoenemyscript2))).choosebeat();
+				playerCH.GetComponent<rekoenemyscript2>().healthy += 0.025f;
+				playerCH.GetComponent<rekoenemyscript2>().choosebeat();
 			}
-			else if (flag == playeranim.animation["rekojumppunch"].enabled)
+			else if (playeranim.animation["rekojumppunch"].enabled)
 			{
-				((rekoenemyscript2)playerCH.GetComponent(typeof(rekoenemyscript2))).healthy += 0.02f;
-				((rekoenemyscript2)playerCH.GetComponent(typeof(rekoenemyscript2))).choosebeat();
+				playerCH.GetComponent<rekoenemyscript2>().healthy += 0.02f;
+				playerCH.GetComponent<rekoenemyscript2>().choosebeat();
 			}
 		}
-		if (((Component)col).gameObject.tag == "playerleg" && ((rekoenemyscript2)playerCH.GetComponent(typeof(rekoenemyscript2))).notdead && !((rekoenemyscript2)playerCH.GetComponent(typeof(rekoenemyscript2))).blocking)
+		if (col.gameObject.tag == "playerleg" && playerCH.GetComponent<rekoenemyscript2>().notdead && !playerCH.GetComponent<rekoenemyscript2>().blocking)
 		{
 			// Kicks use the same amounts: single 0.015, double 0.025, jump kicks 0.02.
-			if (playeranim.animation["rekocrouchleftkick"].enabled == flag || playeranim.animation["rekocrouchrightkick"].enabled == flag || playeranim.animation["rekorightkick"].enabled == flag || playeranim.animation["rekoleftkick"].enabled == flag)
+			if (playeranim.animation["rekocrouchleftkick"].enabled || playeranim.animation["rekocrouchrightkick"].enabled || playeranim.animation["rekorightkick"].enabled || playeranim.animation["rekoleftkick"].enabled)
 			{
-				((rekoenemyscript2)playerCH.GetComponent(typeof(rekoenemyscript2))).healthy += 0.015f;
-				((rekoenemyscript2)playerCH.GetComponent(typeof(rekoenemyscript2))).choosebeat();
+				playerCH.GetComponent<rekoenemyscript2>().healthy += 0.015f;
+				playerCH.GetComponent<rekoenemyscript2>().choosebeat();
 			}
-			else if (flag == playeranim.animation["rekodoublekick"].enabled || flag == playeranim.animation["rekojumpkickdouble"].enabled)
+			else if (playeranim.animation["rekodoublekick"].enabled || playeranim.animation["rekojumpkickdouble"].enabled)
 			{
-				((rekoenemyscript2)playerCH.GetComponent(typeof(rekoenemyscript2))).healthy += 0.025f;
-				((rekoenemyscript2)playerCH.GetComponent(typeof(rekoenemyscript2))).choosebeat();
+				playerCH.GetComponent<rekoenemyscript2>().healthy += 0.025f;
+				playerCH.GetComponent<rekoenemyscript2>().choosebeat();
 			}
-			else if (flag == playeranim.animation["rekoleftjumpkick"].enabled || flag == playeranim.animation["rekorightjumpkick"].enabled)
+			else if (playeranim.animation["rekoleftjumpkick"].enabled || playeranim.animation["rekorightjumpkick"].enabled)
 			{
-				((rekoenemyscript2)playerCH.GetComponent(typeof(rekoenemyscript2))).healthy += 0.02f;
-				((rekoenemyscript2)playerCH.GetComponent(typeof(rekoenemyscript2))).choosebeat();
+				playerCH.GetComponent<rekoenemyscript2>().healthy += 0.02f;
+				playerCH.GetComponent<rekoenemyscript2>().choosebeat();
 			}
 		}
 	}
@@ -76,12 +75,12 @@ public class rekoenemytriggerscript : MonoBehaviour
 		Vector3 point = col.contacts[0].point;
 		if (col.gameObject.tag == "playerhand" && plyhit != null)
 		{
-			((Component)plyhit).transform.position = point;
+			plyhit.transform.position = point;
 			plyhit.Emit();
 		}
 		if (col.gameObject.tag == "playerleg" && plyhit2 != null)
 		{
-			((Component)plyhit2).transform.position = point;
+			plyhit2.transform.position = point;
 			plyhit2.Emit();
 		}
 	}

@@ -14,50 +14,49 @@ public class rekoplayertrigger : MonoBehaviour
 
 	public virtual void Start()
 	{
-		playerCH = global::UnityEngine.GameObject.FindWithTag("player");
-		enemyanim = global::UnityEngine.GameObject.FindWithTag("enemyanim");
+		playerCH = GameObject.FindWithTag("player");
+		enemyanim = GameObject.FindWithTag("enemyanim");
 	}
 
 	public virtual void OnTriggerEnter(Collider col)
 	{
-		bool flag = true;
 		// Damage is skipped while the player is dead or blocking, as on the enemy side.
-		if (((Component)col).gameObject.tag == "enemyhand" && ((move)playerCH.GetComponent(typeof(move))).notdead && !((move)playerCH.GetComponent(typeof(move))).blocking)
+		if (col.gameObject.tag == "enemyhand" && playerCH.GetComponent<move>().notdead && !playerCH.GetComponent<move>().blocking)
 		{
 			// The checks read clips on the enemy Animation found by the "enemyanim" tag, so they
 			// only match while an enemy attack clip is enabled.
-			if (enemyanim.animation["rekorightpunch"].enabled == flag || enemyanim.animation["rekoleftpunch"].enabled == flag || enemyanim.animation["rekocrouchpunch"].enabled == flag)
+			if (enemyanim.animation["rekorightpunch"].enabled || enemyanim.animation["rekoleftpunch"].enabled || enemyanim.animation["rekocrouchpunch"].enabled)
 			{
-				((move)playerCH.GetComponent(typeof(move))).healthy += 0.015f;
-				((move)playerCH.GetComponent(typeof(move))).choosebeat();
+				playerCH.GetComponent<move>().healthy += 0.015f;
+				playerCH.GetComponent<move>().choosebeat();
 			}
-			else if (flag == enemyanim.animation["rekodoublepunch"].enabled || flag == enemyanim.animation["rekojumppunchdouble"].enabled)
+			else if (enemyanim.animation["rekodoublepunch"].enabled || enemyanim.animation["rekojumppunchdouble"].enabled)
 			{
-				((move)playerCH.GetComponent(typeof(move))).healthy += 0.025f;
-				((move)playerCH.GetComponent(typeof(move))).choosebeat();
+				playerCH.GetComponent<move>().healthy += 0.025f;
+				playerCH.GetComponent<move>().choosebeat();
 			}
-			else if (flag == enemyanim.animation["rekojumppunch"].enabled)
+			else if (enemyanim.animation["rekojumppunch"].enabled)
 			{
-				((move)playerCH.GetComponent(typeof(move))).healthy += 0.02f;
-				((move)playerCH.GetComponent(typeof(move))).choosebeat();
+				playerCH.GetComponent<move>().healthy += 0.02f;
+				playerCH.GetComponent<move>().choosebeat();
 			}
 		}
-		if (((Component)col).gameObject.tag == "enemyleg" && ((move)playerCH.GetComponent(typeof(move))).notdead && !((move)playerCH.GetComponent(typeof(move))).blocking)
+		if (col.gameObject.tag == "enemyleg" && playerCH.GetComponent<move>().notdead && !playerCH.GetComponent<move>().blocking)
 		{
-			if (enemyanim.animation["rekocrouchleftkick"].enabled == flag || enemyanim.animation["rekocrouchrightkick"].enabled == flag || enemyanim.animation["rekorightkick"].enabled == flag || enemyanim.animation["rekoleftkick"].enabled == flag)
+			if (enemyanim.animation["rekocrouchleftkick"].enabled || enemyanim.animation["rekocrouchrightkick"].enabled || enemyanim.animation["rekorightkick"].enabled || enemyanim.animation["rekoleftkick"].enabled)
 			{
-				((move)playerCH.GetComponent(typeof(move))).healthy += 0.015f;
-				((move)playerCH.GetComponent(typeof(move))).choosebeat();
+				playerCH.GetComponent<move>().healthy += 0.015f;
+				playerCH.GetComponent<move>().choosebeat();
 			}
-			else if (flag == enemyanim.animation["rekodoublekick"].enabled || flag == enemyanim.animation["rekojumpkickdouble"].enabled)
+			else if (enemyanim.animation["rekodoublekick"].enabled || enemyanim.animation["rekojumpkickdouble"].enabled)
 			{
-				((move)playerCH.GetComponent(typeof(move))).healthy += 0.025f;
-				((move)playerCH.GetComponent(typeof(move))).choosebeat();
+				playerCH.GetComponent<move>().healthy += 0.025f;
+				playerCH.GetComponent<move>().choosebeat();
 			}
-			else if (flag == enemyanim.animation["rekoleftjumpkick"].enabled || flag == enemyanim.animation["rekorightjumpkick"].enabled)
+			else if (enemyanim.animation["rekoleftjumpkick"].enabled || enemyanim.animation["rekorightjumpkick"].enabled)
 			{
-				((move)playerCH.GetComponent(typeof(move))).healthy += 0.02f;
-				((move)playerCH.GetComponent(typeof(move))).choosebeat();
+				playerCH.GetComponent<move>().healthy += 0.02f;
+				playerCH.GetComponent<move>().choosebeat();
 			}
 		}
 	}
