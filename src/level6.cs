@@ -48,10 +48,10 @@ public class level6 : MonoBehaviour
 			Application.LoadLevel("mainmenu");
 		
 		//-----------------------------------KO----------------------------------------//
-		var player = (move)playerCH.GetComponent(typeof(move));
+		var player = playerCH.GetComponent<move>();
 		float playerhealth = player.health;
 		
-		var enemy = (rekoenemyscript2)enemyCH.GetComponent(typeof(rekoenemyscript2));
+		var enemy = enemyCH.GetComponent<rekoenemyscript2>();
 		float enemyhealth = enemy.health;
 		
 		

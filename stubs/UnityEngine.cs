@@ -182,7 +182,6 @@ namespace UnityEngine
 		public AudioSource audio { get { return gameObject.audio; } }
 		public Camera camera { get { return gameObject.camera; } }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 	}
 
 	public class Behaviour : Component
