@@ -30,14 +30,12 @@ public class cameraFollowscript : MonoBehaviour
         middle = GameObject.FindWithTag("middle").transform;
         playerpos = GameObject.FindWithTag("playerposition").transform;
         enemypos = GameObject.FindWithTag("enemyposition").transform;
-        var _playerposition2 = playerpos.position.x;
-        var _playerposition = playerCH.position;
-        _playerposition.x = _playerposition2;
-        playerCH.position = _playerposition;
-        var _enemyposition2 = enemypos.position.x;
-        var _enemyposition = enemyCH.position;
-        _enemyposition.x = _enemyposition2;
-        enemyCH.position = _enemyposition;
+        var playerposition = playerCH.position;
+        playerposition.x = playerpos.position.x;
+        playerCH.position = playerposition;
+        var enemyposition = enemyCH.position;
+        enemyposition.x = enemypos.position.x;
+        enemyCH.position = enemyposition;
     }
 
     public virtual void Update ()
@@ -45,22 +43,19 @@ public class cameraFollowscript : MonoBehaviour
         enemyDistance = enemyCH.position.x - playerCH.position.x;
         // Example: player at x 2 and enemy at x 8 put the middle at x 5.
         half = enemyDistance / 2;
-        var _middle2 = playerCH.position.x + half;
-        var _middle = middle.transform.position;
-        _middle.x = _middle2;
-        middle.transform.position = _middle;
+        var middleposition = middle.transform.position;
+        middleposition.x = playerCH.position.x + half;
+        middle.transform.position = middleposition;
         // Distance 6 gives z -10, which is above zdir -12, so the camera is clamped to -12; a
         // distance of 8 or more moves it further back.
-        var _transform2 = -(campos + enemyDistance);
-        var _transform = this.camera.transform.position;
-        _transform.z = _transform2;
-        this.camera.transform.position = _transform;
+        var camposition = this.camera.transform.position;
+        camposition.z = -(campos + enemyDistance);
+        this.camera.transform.position = camposition;
         if (this.camera.transform.position.z > zdir)
         {
-            var _position2 = zdir;
-            var _position1 = this.camera.transform.position;
-            _position1.z = _position2;
-            this.camera.transform.position = _position1;
+            var clampedposition = this.camera.transform.position;
+            clampedposition.z = zdir;
+            this.camera.transform.position = clampedposition;
         }
     }
 }
