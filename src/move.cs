@@ -131,8 +131,8 @@ public class move : MonoBehaviour
         if (notdead == true && letsfight == true && !beat && !blockleftmove)
         {
             this.transform.Translate(Vector3.left * speed * Time.deltaTime);
-            var _controller = this.GetComponent<CharacterController>();
-            if (_controller.isGrounded)
+            var controller = this.GetComponent<CharacterController>();
+            if (controller.isGrounded)
             {
                 animCH.animation.CrossFade("rekowalkbackward", speedy);
                 animCH.animation["rekowalkbackward"].speed = 0.5f;
@@ -147,8 +147,8 @@ public class move : MonoBehaviour
         if (notdead == true && letsfight == true && !beat && !blockrightmove && !(enemyDistance <= 2))
         {
             this.transform.Translate(Vector3.right * speed * Time.deltaTime);
-            var _controller = this.GetComponent<CharacterController>();
-            if (_controller.isGrounded)
+            var controller = this.GetComponent<CharacterController>();
+            if (controller.isGrounded)
             {
                 animCH.animation.CrossFade("rekowalkforward", speedy);
                 animCH.animation["rekowalkforward"].speed = 0.5f;
